@@ -1,0 +1,23 @@
+using System.CodeDom.Compiler;
+
+
+namespace HTTPUploader.Properties {
+	[global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "10.0.0.0")]
+	internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+		public Settings() {
+		}
+
+		/// <summary>
+		/// Synchronized wraps the one shared instance for use across threads, and Default always
+		/// returns that same object.
+		/// </summary>
+		private static Settings defaultInstance = (((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings()))));
+		
+		public static Settings Default {
+			get {
+				return defaultInstance;
+			}
+		}
+	}
+}
