@@ -8,13 +8,14 @@ static class RecoveryHelper {
 	/// trace are lost.
 	/// </summary>
 	internal static void SaveSettings(LogTarget settings, string applicationName) {
+		RegistryKey key = null;
 		try {
 			// The guard is checked against the same path that CreateSubKey opens below, so the two
 			// paths must change together.
 			RegistryGuard.DemandRegistryWriteRights("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
 			// CreateSubKey opens the key if it exists and creates it otherwise, so values not
 			// rewritten here keep their earlier contents.
-			RegistryKey key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
+			key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
 			key.SetValue("name", settings.GetName());
 			// SetValue stores a bool as the string "True" or "False", not as a DWORD, so readers
 			// must parse text.
@@ -49,9 +50,12 @@ static class RecoveryHelper {
 			// DateTime.Now is saved through ToString, so the text is local time in the current
 			// culture's format.
 			key.SetValue("lastUsed", DateTime.Now);
-			key.Close();
 		} catch (System.Exception ex) {
 			throw new System.ArgumentException(ex.Message);
+		} finally {
+			if (key != null) {
+				key.Close();
+			}
 		}
 	}
 	/// <summary>
@@ -59,9 +63,10 @@ static class RecoveryHelper {
 	/// key already holds.
 	/// </summary>
 	internal static void SaveCompactSettings(LogTarget settings, string applicationName) {
+		RegistryKey key = null;
 		try {
 			RegistryGuard.DemandRegistryWriteRights("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
-			RegistryKey key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
+			key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
 			key.SetValue("name", settings.GetName());
 			if (settings.GetShareUrl()) {
 				key.SetValue("shareURLDrop", Convert.ToBoolean(true));
@@ -90,9 +95,12 @@ static class RecoveryHelper {
 				key.SetValue("appendDateTimeDrop", Convert.ToBoolean(false));
 			}
 			key.SetValue("lastUsed", DateTime.Now);
-			key.Close();
 		} catch (System.Exception ex) {
 			throw new System.ArgumentException(ex.Message);
+		} finally {
+			if (key != null) {
+				key.Close();
+			}
 		}
 	}
 	/// <summary>
@@ -100,36 +108,48 @@ static class RecoveryHelper {
 	/// profile saves.
 	/// </summary>
 	internal static void SaveFlag(bool value, string applicationName) {
+		RegistryKey key = null;
 		try {
 			RegistryGuard.DemandRegistryWriteRights("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
-			RegistryKey key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
+			key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
 			key.SetValue("onetimeshareURLDrop", value);
-			key.Close();
 		} catch (System.Exception ex) {
 			throw new System.ArgumentException(ex.Message);
+		} finally {
+			if (key != null) {
+				key.Close();
+			}
 		}
 	}
 	internal static void SaveOtherFlag(bool value, string applicationName) {
+		RegistryKey key = null;
 		try {
 			RegistryGuard.DemandRegistryWriteRights("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
-			RegistryKey key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
+			key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
 			// Uses the same value name as the profile saves, so whichever call runs last decides
 			// the stored flag.
 			key.SetValue("copyURLToClipboardDrop", Convert.ToBoolean(value));
-			key.Close();
 		} catch (System.Exception ex) {
 			throw new System.ArgumentException(ex.Message);
+		} finally {
+			if (key != null) {
+				key.Close();
+			}
 		}
 	}
 	internal static void SaveThirdFlag(bool value, string applicationName) {
+		RegistryKey key = null;
 		try {
 			RegistryGuard.DemandRegistryWriteRights("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
-			RegistryKey key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
+			key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
 			// Uses the same value name as the profile saves, so the last call wins.
 			key.SetValue("appendFileNameDrop", Convert.ToBoolean(value));
-			key.Close();
 		} catch (System.Exception ex) {
 			throw new System.ArgumentException(ex.Message);
+		} finally {
+			if (key != null) {
+				key.Close();
+			}
 		}
 	}
 	/// <summary>
@@ -137,33 +157,45 @@ static class RecoveryHelper {
 	/// nothing else in the key.
 	/// </summary>
 	internal static void SaveFourthFlag(bool value, string applicationName) {
+		RegistryKey key = null;
 		try {
 			RegistryGuard.DemandRegistryWriteRights("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
-			RegistryKey key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
+			key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
 			key.SetValue("trueWatchFolder", value);
-			key.Close();
 		} catch (System.Exception ex) {
 			throw new System.ArgumentException(ex.Message);
+		} finally {
+			if (key != null) {
+				key.Close();
+			}
 		}
 	}
 	internal static void SaveFifthFlag(bool value, string applicationName) {
+		RegistryKey key = null;
 		try {
 			RegistryGuard.DemandRegistryWriteRights("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
-			RegistryKey key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
+			key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
 			key.SetValue("dupTrueWatchFolder", value);
-			key.Close();
 		} catch (System.Exception ex) {
 			throw new System.ArgumentException(ex.Message);
+		} finally {
+			if (key != null) {
+				key.Close();
+			}
 		}
 	}
 	internal static void SaveSixthFlag(bool value, string applicationName) {
+		RegistryKey key = null;
 		try {
 			RegistryGuard.DemandRegistryWriteRights("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
-			RegistryKey key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
+			key = global::Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
 			key.SetValue("minTrueWatchFolder", value);
-			key.Close();
 		} catch (System.Exception ex) {
 			throw new System.ArgumentException(ex.Message);
+		} finally {
+			if (key != null) {
+				key.Close();
+			}
 		}
 	}
 }
