@@ -107,7 +107,7 @@ static class RecoveryHelper {
 	/// Writes onetimeshareURLDrop, which is a separate value from the shareURLDrop written by the
 	/// profile saves.
 	/// </summary>
-	internal static void SaveFlag(bool value, string applicationName) {
+	internal static void SaveOneTimeShareUrl(bool value, string applicationName) {
 		RegistryKey key = null;
 		try {
 			RegistryGuard.DemandRegistryWriteRights("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
@@ -121,7 +121,7 @@ static class RecoveryHelper {
 			}
 		}
 	}
-	internal static void SaveOtherFlag(bool value, string applicationName) {
+	internal static void SaveCopyUrlToClipboard(bool value, string applicationName) {
 		RegistryKey key = null;
 		try {
 			RegistryGuard.DemandRegistryWriteRights("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
@@ -137,7 +137,7 @@ static class RecoveryHelper {
 			}
 		}
 	}
-	internal static void SaveThirdFlag(bool value, string applicationName) {
+	internal static void SaveAppendFileName(bool value, string applicationName) {
 		RegistryKey key = null;
 		try {
 			RegistryGuard.DemandRegistryWriteRights("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
@@ -156,7 +156,7 @@ static class RecoveryHelper {
 	/// This method and the next two each write one raw bool under their own value name and touch
 	/// nothing else in the key.
 	/// </summary>
-	internal static void SaveFourthFlag(bool value, string applicationName) {
+	internal static void SaveTrueWatchFolder(bool value, string applicationName) {
 		RegistryKey key = null;
 		try {
 			RegistryGuard.DemandRegistryWriteRights("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
@@ -170,7 +170,7 @@ static class RecoveryHelper {
 			}
 		}
 	}
-	internal static void SaveFifthFlag(bool value, string applicationName) {
+	internal static void SaveDupTrueWatchFolder(bool value, string applicationName) {
 		RegistryKey key = null;
 		try {
 			RegistryGuard.DemandRegistryWriteRights("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));
@@ -184,7 +184,7 @@ static class RecoveryHelper {
 			}
 		}
 	}
-	internal static void SaveSixthFlag(bool value, string applicationName) {
+	internal static void SaveMinTrueWatchFolder(bool value, string applicationName) {
 		RegistryKey key = null;
 		try {
 			RegistryGuard.DemandRegistryWriteRights("Software\\" + applicationName + ResourceStrings.ResolveString(-1583417054));

@@ -70,12 +70,12 @@ public class RecoveryHelperTests {
 	public void EachFlagSaveWritesOnlyItsOwnValue() {
 		WithKey("HTTPUploaderTests.Flags", () => {
 			RecoveryHelper.SaveSettings(MakeProfile("home", true, 7), "HTTPUploaderTests.Flags");
-			RecoveryHelper.SaveFlag(false, "HTTPUploaderTests.Flags");
-			RecoveryHelper.SaveOtherFlag(false, "HTTPUploaderTests.Flags");
-			RecoveryHelper.SaveThirdFlag(true, "HTTPUploaderTests.Flags");
-			RecoveryHelper.SaveFourthFlag(true, "HTTPUploaderTests.Flags");
-			RecoveryHelper.SaveFifthFlag(false, "HTTPUploaderTests.Flags");
-			RecoveryHelper.SaveSixthFlag(true, "HTTPUploaderTests.Flags");
+			RecoveryHelper.SaveOneTimeShareUrl(false, "HTTPUploaderTests.Flags");
+			RecoveryHelper.SaveCopyUrlToClipboard(false, "HTTPUploaderTests.Flags");
+			RecoveryHelper.SaveAppendFileName(true, "HTTPUploaderTests.Flags");
+			RecoveryHelper.SaveTrueWatchFolder(true, "HTTPUploaderTests.Flags");
+			RecoveryHelper.SaveDupTrueWatchFolder(false, "HTTPUploaderTests.Flags");
+			RecoveryHelper.SaveMinTrueWatchFolder(true, "HTTPUploaderTests.Flags");
 		}, key => {
 			Assert.Equal("False", key.GetValue("onetimeshareURLDrop"));
 			Assert.Equal("True", key.GetValue("shareURLDrop"));
